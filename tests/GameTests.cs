@@ -60,4 +60,159 @@ public class GameTests
 
 	[Fact]
 	public void MenuBarsGrowTallerFromTheSpectrum() => AssertBars("MenuMusic", false, 10);
+
+	[Fact]
+	public void LevelOneKeysAndTapsStepBetweenTheEdges()
+	{
+		Run("click 400 360");
+		Moves("key left", 7, -15);
+		Moves("key right", 13, 15);
+		Moves("click 200 100", 1, 12.5f);
+		Moves("click 600 100", 1, 15);
+		Moves("click 200 500", 1, 15);
+	}
+
+	[Fact]
+	public void LevelOneButtonsStepTeleportAndPause()
+	{
+		Run("click 400 360");
+		Moves("button left", 1, -2.5f);
+		Moves("button right", 1, 0);
+		Run("button teleport");
+		Assert.True(GameObject.Find("TeleportButton").GetComponent<GUIText>().color == Color.red);
+		Moves("button right", 3, 15);
+		Moves("button left", 1, 10);
+		Run("button teleport");
+		Assert.False(GameObject.Find("TeleportButton").GetComponent<GUIText>().color == Color.red);
+		Moves("button right", 1, 12.5f);
+		Assert.StartsWith("scene Level1Pause\n", Run("button pause"));
+	}
+
+	[Fact]
+	public void LevelOneScrollsAtEightThenTenOnceTheTimePasses22Seconds()
+	{
+		foreach (var (menuWait, speed) in new[] { (0, 8), (23, 10) })
+		{
+			Game.Start(null);
+			Run("wait " + menuWait);
+			Run("click 400 360");
+			float enemy = Place("enemy").position.y, finish = Place("Finish").position.y;
+			Run("wait 1");
+			Assert.Equal(enemy - speed, Place("enemy").position.y, 3);
+			Assert.Equal(finish - speed, Place("Finish").position.y, 3);
+		}
+	}
+
+	[Fact]
+	public void LevelOneDeathStopsTheLevelAndShowsTheScore()
+	{
+		Run("click 400 360");
+		Run("wait 2.5");
+		float enemy = Place("enemy").position.y;
+		Run("wait 0.1");
+		Assert.Equal(enemy, Place("enemy").position.y);
+		Assert.False(MusicPlays("MainCamera"));
+		Assert.InRange(GameObject.Find("Player").GetComponent<SpriteRenderer>().color.a, 0.1f, 0.7f);
+		string shown = Run("wait 1");
+		Assert.StartsWith("scene Level1Pause\n", shown);
+		Assert.Contains("\"Score: 3.4s\"", shown);
+		Assert.Contains("\"Highscore: 3.4s\"", shown);
+		Assert.Contains("\"1\"", shown);
+		Assert.StartsWith("scene main,", Run("click 320 180"));
+		Run("button pause");
+		Assert.StartsWith("scene menu\n", Run("click 480 180"));
+	}
+
+	[Fact]
+	public void LevelOneWinShowsTheFinishTextThenTheScore()
+	{
+		Run("click 400 360");
+		Run("key right");
+		Assert.DoesNotContain("Level complete!", Run("wait 24.8"));
+		Assert.Contains("Level complete!", Run("wait 0.5"));
+		Assert.False(MusicPlays("MainCamera"));
+		Assert.True(MusicPlays("Player"));
+		Assert.StartsWith("scene main,", Run("wait 1.7"));
+		Assert.Contains("\"Score: 27.1s\"", Run("wait 0.2"));
+	}
+
+	[Fact]
+	public void LevelOneHighScoreKeepsTheLongestRun()
+	{
+		Run("click 400 360");
+		Assert.Contains("\"Highscore: 3.4s\"", Run("wait 3.6"));
+		Run("click 320 180");
+		Run("key right");
+		Assert.Contains("\"Highscore: 26.4s\"", Run("wait 27.3"));
+		Run("click 320 180");
+		string shown = Run("wait 3.6");
+		Assert.Contains("\"Score: 3s\"", shown);
+		Assert.Contains("\"Highscore: 26.4s\"", shown);
+	}
+
+	[Fact]
+	public void TutorialHintsGlowFromTwoAndSixPointTwoSeconds()
+	{
+		Run("click 400 360");
+		Run("key right");
+		Assert.DoesNotContain("Tap left", Run("wait 1.85"));
+		Assert.Contains("Tap left", Run("wait 0.2"));
+		Assert.DoesNotContain("Tap right", Run("wait 4"));
+		Assert.Contains("Tap right", Run("wait 0.2"));
+	}
+
+	[Fact]
+	public void BackgroundElementComesBackAtTheTopInItsColumn()
+	{
+		Run("click 400 360");
+		Run("key right");
+		Transform element = Place("BackgroundElement");
+		float lowest = element.position.y;
+		for (int i = 0; i < 400 && element.position.y <= lowest; i++)
+		{
+			lowest = element.position.y;
+			Host.Frame();
+		}
+		Assert.InRange(lowest, -14, -13);
+		Assert.Equal(12 - 4 * Host.Step, element.position.y, 3);
+		Assert.Equal(12, element.position.x);
+	}
+
+	[Fact]
+	public void ColourLerperFadesThroughItsSixColoursInOrder()
+	{
+		Run("click 400 360");
+		Run("key right");
+		var lerper = GameObject.Find("ColourSprite").GetComponent<colorLerper>();
+		Color[] colours = { lerper.color1, lerper.color2, lerper.color3, lerper.color4, lerper.color5, lerper.color6 };
+		var reached = new List<int>();
+		for (int frame = 0; frame < 620; frame++)
+		{
+			Host.Frame();
+			int i = Array.FindIndex(colours, c => c == lerper.GetComponent<SpriteRenderer>().color) + 1;
+			if (i > 0 && (reached.Count == 0 || reached[^1] != i)) reached.Add(i);
+		}
+		Assert.Equal(new[] { 2, 3, 4, 5, 6, 1 }, reached);
+	}
+
+	[Fact]
+	public void GameAndPauseBarsGrowEvenlyFromTheSpectrum()
+	{
+		Run("click 400 360");
+		AssertBars("Visualizer", true, 1);
+		Run("button pause");
+		AssertBars("PauseMusic", true, 5);
+	}
+
+	[Fact]
+	public void BeatTesterPrintsTheTimeAndTheHeldKey()
+	{
+		Run("click 400 360");
+		var output = new StringWriter();
+		Console.SetOut(output);
+		Run("key down left");
+		Run("key down right");
+		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		Assert.Equal($"{2 * Host.Step}\nLeft\n{3 * Host.Step}\nRight\n", output.ToString().Replace("\r", ""));
+	}
 }

@@ -48,6 +48,9 @@ public class level2Controller : MonoBehaviour {
 
 	public void levelWon()
 	{
+		shouldUpdateEnemies = false;
+		PlayerPrefs.SetFloat("Level2CurrentScore", timer);
+		Invoke("EndLevel", 2f);
 	}
 
 	// Use this for initialization

@@ -10,6 +10,7 @@ public class GameTests
 	static string Run(string command) => Game.Run(command);
 	static Transform Place(string name) => GameObject.Find(name).transform;
 	static float PlayerX => Place("Player").position.x;
+	static Color Sprite(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().color;
 	static bool MusicPlays(string name) => GameObject.Find(name).GetComponent<AudioSource>().isPlaying;
 
 	static void Moves(string command, int times, float x)
@@ -112,7 +113,7 @@ public class GameTests
 		Run("wait 0.1");
 		Assert.Equal(enemy, Place("enemy").position.y);
 		Assert.False(MusicPlays("MainCamera"));
-		Assert.InRange(GameObject.Find("Player").GetComponent<SpriteRenderer>().color.a, 0.1f, 0.7f);
+		Assert.InRange(Sprite("Player").a, 0.1f, 0.7f);
 		string shown = Run("wait 1");
 		Assert.StartsWith("scene Level1Pause\n", shown);
 		Assert.Contains("\"Score: 3.4s\"", shown);
@@ -214,5 +215,91 @@ public class GameTests
 		Run("key down right");
 		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
 		Assert.Equal($"{2 * Host.Step}\nLeft\n{3 * Host.Step}\nRight\n", output.ToString().Replace("\r", ""));
+	}
+
+	[Fact]
+	public void LevelTwoKeysTapsAndButtonsMoveThePlayer()
+	{
+		Run("click 400 300");
+		Moves("key left", 7, -15);
+		Moves("key right", 13, 15);
+		Moves("click 200 500", 1, 12.5f);
+		Moves("click 600 500", 1, 15);
+		Moves("button left", 1, 12.5f);
+		Run("button teleport");
+		Moves("button left", 1, 7.5f);
+		Moves("button right", 2, 12.5f);
+		Run("button teleport");
+		Moves("button left", 1, 10);
+	}
+
+	[Fact]
+	public void LevelTwoScrollsSpecialEnemiesAndFadesTheColours()
+	{
+		Run("click 400 300");
+		Run("key right");
+		float enemy = Place("enemy").position.y;
+		Transform down = Place("enemySpecialDown"), up = Place("enemySpecialUp");
+		for (int i = 0; i < 90; i++)
+		{
+			float d = down.position.y, u = up.position.y;
+			Host.Frame();
+			Assert.Equal((d <= 8 ? -40 : d <= 12 ? -5 : -20) * Host.Step, down.position.y - d, 3);
+			Assert.Equal((u >= -8 ? 40 : u >= -12 ? 5 : 20) * Host.Step, up.position.y - u, 3);
+		}
+		Assert.Equal(enemy - 30, Place("enemy").position.y, 2);
+		Assert.True(down.position.y < 8 && up.position.y > -8);
+
+		var camera = GameObject.Find("Main Camera").GetComponent<Camera>();
+		foreach (var (since, background) in new[] { (13.9f, 1f), (14.5f, .5f), (15.1f, 0f), (27.8f, 0f), (28.34f, .5f), (28.9f, 1f) })
+		{
+			Run($"wait {since + Host.Step - Time.time}");
+			Assert.Equal(background, camera.backgroundColor.r, 1);
+			Assert.Equal(1 - background, Sprite("VisualizerLeft").g, 1);
+			Assert.Equal(1 - background, Sprite("VisualizerRight").b, 1);
+		}
+	}
+
+	[Fact]
+	public void LevelTwoDeathStopsTheLevelAndShowsTheScore()
+	{
+		Run("click 400 300");
+		Run("wait 1.5");
+		float enemy = Place("enemy").position.y;
+		Run("wait 0.1");
+		Assert.Equal(enemy, Place("enemy").position.y);
+		Assert.False(MusicPlays("Main Camera"));
+		Assert.InRange(Sprite("Player").a, 0.1f, 0.9f);
+		string shown = Run("wait 1.4");
+		Assert.StartsWith("scene Level2Pause\n  \"2.4s\" at 400 420\n  \"2.4s\" at 400 360\n  \"1\"", shown);
+		Assert.StartsWith("scene Level2Main,", Run("click 320 180"));
+		Run("wait 3");
+		Assert.StartsWith("scene menu\n", Run("click 480 180"));
+	}
+
+	[Fact]
+	public void LevelTwoWinEndsTheLevelAndShowsTheScore()
+	{
+		Run("click 400 300");
+		Run("key right");
+		Run("wait 30.5");
+		Assert.False(MusicPlays("Main Camera"));
+		Assert.True(MusicPlays("Player"));
+		float enemy = Place("enemy").position.y;
+		Assert.StartsWith("scene Level2Main,", Run("wait 1.7"));
+		Assert.Equal(enemy, Place("enemy").position.y);
+		Assert.StartsWith("scene Level2Pause\n  \"30.3s\"", Run("wait 0.3"));
+	}
+
+	[Fact]
+	public void LevelTwoHighScoreKeepsTheLongestRun()
+	{
+		Run("click 400 300");
+		Assert.Contains("\"2.4s\" at 400 360", Run("wait 3"));
+		Run("click 320 180");
+		Run("key right");
+		Assert.Contains("\"30.3s\" at 400 360", Run("wait 32.5"));
+		Run("click 320 180");
+		Assert.StartsWith("scene Level2Pause\n  \"2.4s\" at 400 420\n  \"30.3s\" at 400 360", Run("wait 3"));
 	}
 }

@@ -116,7 +116,6 @@ public static class Game
 	static void LevelOne()
 	{
 		GameObject cam = Music(Obj("MainCamera", 0, 0, "MainCamera"));
-		cam.transform.position = new Vector3(0, 0, -10);
 		cam.AddComponent<Camera>();
 		cam.AddComponent<CameraController>();
 		Player().AddComponent<PlayerController>().Clips = new[] { new AudioClip() };
@@ -168,7 +167,6 @@ public static class Game
 	static void LevelTwo()
 	{
 		GameObject cam = Music(Obj("Main Camera", 0, 0, "MainCamera"));
-		cam.transform.position = new Vector3(0, 0, -10);
 		cam.AddComponent<Camera>();
 		cam.AddComponent<level2Controller>();
 		var player = Player().AddComponent<playerControllerLevel2>();

@@ -139,9 +139,8 @@ public class CameraController : MonoBehaviour {
 			} 
 		}
 		float speedOfItems = 8;
-		// Time.time counts from app start rather than scene start, so after a reload the faster
-		// speed of 10 can apply at once.
-		if (Time.time > 22.17) {
+		// timer counts from scene start, so every run speeds up 22.17 s into the level.
+		if (timer > 22.17) {
 			speedOfItems = 10;
 		}
 

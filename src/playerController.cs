@@ -82,8 +82,8 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D (Collider2D other) {
-		// The finish item wins the level; any other trigger counts as a hit.
-		if (other.gameObject.CompareTag("Finish")) {
+		// The finish item wins the level for a living player; any other trigger counts as a hit.
+		if (playerAlive && other.gameObject.CompareTag("Finish")) {
 			Debug.Log("Win");
 			GameObject cameraObj = GameObject.Find("MainCamera");
 			CameraController controller = (CameraController)cameraObj.GetComponent(typeof(CameraController));

@@ -86,9 +86,8 @@ public class playerControllerLevel2 : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D(Collider2D other) {
-		// Finish is checked before playerAlive, so a dead player still sliding into the finish can
-		// trigger a win.
-		if(other.gameObject.CompareTag("Finish")){
+		// Only a living player wins; a dead one touching the finish falls to the return below.
+		if(playerAlive && other.gameObject.CompareTag("Finish")){
 			Debug.Log ("Win");
 			GameObject controller = GameObject.Find ("Main Camera");
 			level2Controller tempController = (level2Controller)controller.GetComponent (typeof(level2Controller));

@@ -90,17 +90,18 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LevelOneScrollsAtEightThenTenOnceTheTimePasses22Seconds()
+	public void LevelOneScrollsAtEightThenTenFrom22SecondsIntoTheLevelHoweverLongTheMenuWaited()
 	{
-		foreach (var (menuWait, speed) in new[] { (0, 8), (23, 10) })
+		Run("wait 23");
+		Run("click 400 360");
+		Run("key right");
+		foreach (var (wait, speed) in new[] { (0f, 8), (22f, 10) })
 		{
-			Game.Start(null);
-			Run("wait " + menuWait);
-			Run("click 400 360");
+			Run("wait " + wait);
 			float enemy = Place("enemy").position.y, finish = Place("Finish").position.y;
-			Run("wait 1");
-			Assert.Equal(enemy - speed, Place("enemy").position.y, 3);
-			Assert.Equal(finish - speed, Place("Finish").position.y, 3);
+			Run("wait 0.5");
+			Assert.Equal(enemy - speed / 2f, Place("enemy").position.y, 3);
+			Assert.Equal(finish - speed / 2f, Place("Finish").position.y, 3);
 		}
 	}
 
@@ -144,11 +145,11 @@ public class GameTests
 		Assert.Contains("\"Highscore: 3.4s\"", Run("wait 3.6"));
 		Run("click 320 180");
 		Run("key right");
-		Assert.Contains("\"Highscore: 26.4s\"", Run("wait 27.3"));
+		Assert.Contains("\"Highscore: 27.1s\"", Run("wait 27.3"));
 		Run("click 320 180");
 		string shown = Run("wait 3.6");
-		Assert.Contains("\"Score: 3s\"", shown);
-		Assert.Contains("\"Highscore: 26.4s\"", shown);
+		Assert.Contains("\"Score: 3.4s\"", shown);
+		Assert.Contains("\"Highscore: 27.1s\"", shown);
 	}
 
 	[Fact]

@@ -102,14 +102,13 @@ public class level2Controller : MonoBehaviour {
 			}
 		}
 		
-		float currentTime = Time.time;
-		float prevTimeHolder = currentTime - StartSceneTime;
+		float sceneTime = Time.time - StartSceneTime;
 
-		if (prevTimeHolder < 15)
+		if (sceneTime < 15)
 		{
 			// Lerp clamps t to 0..1, so the fade runs only in seconds 14-15 after scene start.
-			bkgLerpedColor = Color.Lerp(Color.white, Color.black, prevTimeHolder-14);
-			visLerpedColor = Color.Lerp(Color.black, Color.white, prevTimeHolder-14);
+			bkgLerpedColor = Color.Lerp(Color.white, Color.black, sceneTime-14);
+			visLerpedColor = Color.Lerp(Color.black, Color.white, sceneTime-14);
 
 			for (int i = 0; i < Visualizer1.Length; i++) {
 				Visualizer1[i].GetComponent< SpriteRenderer >().color = visLerpedColor;
@@ -120,13 +119,13 @@ public class level2Controller : MonoBehaviour {
 
 		}
 
-		else if (prevTimeHolder < 29)
+		else if (sceneTime < 29)
 		{
 			// The reverse fade runs from 27.84 s to 28.84 s; after 29 s the colors stay as they
 			// are.
-			bkgLerpedColor = Color.Lerp(Color.black, Color.white, prevTimeHolder-27.84f);
+			bkgLerpedColor = Color.Lerp(Color.black, Color.white, sceneTime-27.84f);
 
-			visLerpedColor = Color.Lerp(Color.white, Color.black, prevTimeHolder-27.84f);
+			visLerpedColor = Color.Lerp(Color.white, Color.black, sceneTime-27.84f);
 
 			for (int i = 0; i < Visualizer1.Length; i++) {
 				Visualizer1[i].GetComponent< SpriteRenderer >().color = visLerpedColor;

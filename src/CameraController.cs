@@ -68,7 +68,6 @@ public class CameraController : MonoBehaviour {
 		}
 
 
-		glowGuide leftTutGlow = (glowGuide)leftTut.GetComponent(typeof(glowGuide));
 		// The two tutorial glows are timed in seconds from scene start, 2 s and 6.2 s.
 		Invoke("glowLeft", 2f);
 		Invoke("glowRight", 6.2f);
@@ -102,8 +101,6 @@ public class CameraController : MonoBehaviour {
 	/// </summary>
 	void handleMovement() {
 		if (mouseDown) {
-
-			float finalTime = Time.fixedTime;
 
 			if (Input.mousePosition.x > mouseDownPosition + slack) {
 				playerHandler.teleportRight();

@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float time { get; internal set; }
-		public static float fixedTime => time;
 		public static float realtimeSinceStartup => time;
 	}
 
